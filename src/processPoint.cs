@@ -22,9 +22,9 @@ public class processPoint : UnityEngine.MonoBehaviour
         {
             result = 0;
         }
-        // The round trip through the "N1" text rounds to one decimal, but with a group separator,
-        // values of 1000 or more produce a string like "1,234.5" for parseFloat.
-        result = UnityScript.Lang.UnityBuiltins.parseFloat(result.ToString("N1"));
+        // The round trip through the "F1" text rounds to one decimal; it writes no group separator,
+        // so values of 1000 or more read back as well.
+        result = UnityScript.Lang.UnityBuiltins.parseFloat(result.ToString("F1"));
         UnityEngine.MonoBehaviour.print((">> result IQ : " + result));
         return result;
     }
@@ -51,7 +51,7 @@ public class processPoint : UnityEngine.MonoBehaviour
         {
             result = timer;
         }
-        result = UnityScript.Lang.UnityBuiltins.parseFloat(result.ToString("N1"));
+        result = UnityScript.Lang.UnityBuiltins.parseFloat(result.ToString("F1"));
         UnityEngine.MonoBehaviour.print((">> record time : " + _recordTime));
         UnityEngine.MonoBehaviour.print((">> timer : " + timer));
         return result;

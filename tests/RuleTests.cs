@@ -13,10 +13,10 @@ public class RuleTests
 		processPoint point = Game.Script<processPoint>("ingame");
 		userData user = Game.Script<userData>("_var");
 		Assert.Equal(10f, point.SetIQ(10, 40));
-		// From 1000 up, "N1" writes a group separator that must read back.
+		// From 1000 up the record must read back whole.
 		user.SetRecordIQ(1234.5f);
 		Assert.Equal(1244.5f, point.SetIQ(10, 40));
-		Assert.Equal(150.3f, point.SetTime(150.34f));
+		Assert.Equal(1150.3f, point.SetTime(1150.34f));
 		user.SetRecordTime(120);
 		Assert.Equal(120f, point.SetTime(150.3f));
 		Assert.Equal(99.9f, point.SetTime(99.94f));

@@ -38,15 +38,15 @@ namespace UnityScript.Lang
 			return value;
 		}
 
-		// Text that can't be read gives 0; the group separator that ToString("N1") writes is read.
+		// Text that can't be read gives 0.
 		public static int parseInt(string value)
 		{
-			return int.TryParse(value, NumberStyles.Integer | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out int result) ? result : 0;
+			return int.TryParse(value, NumberStyles.Integer, CultureInfo.CurrentCulture, out int result) ? result : 0;
 		}
 
 		public static float parseFloat(string value)
 		{
-			return float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out float result) ? result : 0;
+			return float.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out float result) ? result : 0;
 		}
 	}
 
