@@ -63,7 +63,7 @@ public class prefs : UnityEngine.MonoBehaviour
     public virtual void SetArray(string keyValue, UnityScript.Lang.Array arrayValue)
     {
         string value;
-        value = ((UnityScript.Lang.Array)(arrayValue)).join(",");
+        value = arrayValue.join(",");
         UnityEngine.PlayerPrefs.SetString(keyValue, this.EncodeValue(value));
     }
     
@@ -112,7 +112,7 @@ public class prefs : UnityEngine.MonoBehaviour
         string result;
         result = null;
         System.Int32 length;
-        length = ((string)(stringValue)).Length;
+        length = stringValue.Length;
         System.Int32 numberOfChars;
         // Each input character becomes five output characters. For example "12" becomes 10
         // characters, with '1' at index 0 and '2' at index 5.
@@ -121,13 +121,13 @@ public class prefs : UnityEngine.MonoBehaviour
         {
             if ((i % 5) == 0)
             {
-                result = (result + ((string)(stringValue))[UnityScript.Lang.UnityBuiltins.parseInt((i / 5))]);
+                result = (result + stringValue[i / 5]);
             }
             else
             {
                 // Random.Range with int arguments excludes its upper bound, so the last noise
                 // character is never picked.
-                result = (result + ((string)(this.noiseString))[UnityEngine.Random.Range(0, (((string)(this.noiseString)).Length - 1))]);
+                result = (result + this.noiseString[UnityEngine.Random.Range(0, (this.noiseString.Length - 1))]);
             }
         }
         return result;
@@ -142,14 +142,14 @@ public class prefs : UnityEngine.MonoBehaviour
         string result;
         result = null;
         System.Int32 length;
-        length = ((string)(stringValue)).Length;
+        length = stringValue.Length;
         System.Int32 numberOfChars;
         numberOfChars = length;
         for (System.Int32 i = 0; i <= (numberOfChars - 1); i++)
         {
             if ((i % 5) == 0)
             {
-                result = (result + ((string)(stringValue))[i]);
+                result = (result + stringValue[i]);
                 UnityEngine.MonoBehaviour.print((">> decoding now : " + (i / 100)));
             }
         }

@@ -64,13 +64,13 @@ public class xmlReader : UnityEngine.MonoBehaviour
             // Every record needs all four child elements; if one is missing, SelectSingleNode
             // returns null and the loop throws on InnerText.
             this.nameEnglishArray.Add(node.SelectSingleNode("nameenglish").InnerText);
-            UnityScript.Lang.UnityRuntimeServices.Update(itemEnumerator, ((System.Object)(node)));
+            UnityScript.Lang.UnityRuntimeServices.Update(itemEnumerator, node);
             this.nameKoreanArray.Add(node.SelectSingleNode("namekorean").InnerText);
-            UnityScript.Lang.UnityRuntimeServices.Update(itemEnumerator, ((System.Object)(node)));
+            UnityScript.Lang.UnityRuntimeServices.Update(itemEnumerator, node);
             this.nameResourceEnglishArray.Add(node.SelectSingleNode("ingredientsenglish").InnerText);
-            UnityScript.Lang.UnityRuntimeServices.Update(itemEnumerator, ((System.Object)(node)));
+            UnityScript.Lang.UnityRuntimeServices.Update(itemEnumerator, node);
             this.nameResourceKoreanArray.Add(node.SelectSingleNode("ingredientskorean").InnerText);
-            UnityScript.Lang.UnityRuntimeServices.Update(itemEnumerator, ((System.Object)(node)));
+            UnityScript.Lang.UnityRuntimeServices.Update(itemEnumerator, node);
         }
         this.asset = ((UnityEngine.TextAsset)(UnityEngine.Resources.Load("xml/ui")));
         yield return this.asset;
@@ -84,9 +84,9 @@ public class xmlReader : UnityEngine.MonoBehaviour
         {
             System.Xml.XmlNode node = ((System.Xml.XmlNode)(uiEnumerator.Current));
             this.uiEnglishArray.Add(node.SelectSingleNode("uienglish").InnerText);
-            UnityScript.Lang.UnityRuntimeServices.Update(uiEnumerator, ((System.Object)(node)));
+            UnityScript.Lang.UnityRuntimeServices.Update(uiEnumerator, node);
             this.uiKoreanArray.Add(node.SelectSingleNode("uikorean").InnerText);
-            UnityScript.Lang.UnityRuntimeServices.Update(uiEnumerator, ((System.Object)(node)));
+            UnityScript.Lang.UnityRuntimeServices.Update(uiEnumerator, node);
         }
         this.isLoaded = true;
     }
@@ -97,18 +97,18 @@ public class xmlReader : UnityEngine.MonoBehaviour
         result = null;
         // Only the upper bound is checked, so a negative id is not caught here and goes on to the
         // array lookup.
-        if ((id <= (((UnityScript.Lang.Array)(this.uiEnglishArray)).length - 1)))
+        if ((id <= (this.uiEnglishArray.length - 1)))
         {
             string customLanguage = this.userData.CustomLanguage();
             // A language other than "english" or "korean" falls through and returns null.
             if ((customLanguage == "english"))
             {
-                result = ((object)(this.uiEnglishArray[id])).ToString();
+                result = this.uiEnglishArray[id].ToString();
 
             }
             else if ((customLanguage == "korean"))
             {
-                result = ((object)(this.uiKoreanArray[id])).ToString();
+                result = this.uiKoreanArray[id].ToString();
 
             }
         }
@@ -124,17 +124,17 @@ public class xmlReader : UnityEngine.MonoBehaviour
     {
         string result;
         result = null;
-        if ((id <= (((UnityScript.Lang.Array)(this.nameEnglishArray)).length - 1)))
+        if ((id <= (this.nameEnglishArray.length - 1)))
         {
             string customLanguage = this.userData.CustomLanguage();
             if ((customLanguage == "english"))
             {
-                result = ((object)(this.nameEnglishArray[id])).ToString();
+                result = this.nameEnglishArray[id].ToString();
 
             }
             else if ((customLanguage == "korean"))
             {
-                result = ((object)(this.nameKoreanArray[id])).ToString();
+                result = this.nameKoreanArray[id].ToString();
 
             }
         }
@@ -150,17 +150,17 @@ public class xmlReader : UnityEngine.MonoBehaviour
     {
         string result;
         result = null;
-        if ((id <= (((UnityScript.Lang.Array)(this.nameResourceEnglishArray)).length - 1)))
+        if ((id <= (this.nameResourceEnglishArray.length - 1)))
         {
             string customLanguage = this.userData.CustomLanguage();
             if ((customLanguage == "english"))
             {
-                result = ((object)(this.nameResourceEnglishArray[id])).ToString();
+                result = this.nameResourceEnglishArray[id].ToString();
 
             }
             else if ((customLanguage == "korean"))
             {
-                result = ((object)(this.nameResourceKoreanArray[id])).ToString();
+                result = this.nameResourceKoreanArray[id].ToString();
 
             }
         }
@@ -180,7 +180,7 @@ public class xmlReader : UnityEngine.MonoBehaviour
     {
         int result;
         result = default(int);
-        result = ((UnityScript.Lang.Array)(this.nameEnglishArray)).length;
+        result = this.nameEnglishArray.length;
         return result;
     }
 }

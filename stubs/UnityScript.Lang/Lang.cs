@@ -33,11 +33,6 @@ namespace UnityScript.Lang
 
 	public static class UnityBuiltins
 	{
-		public static int parseInt(int value)
-		{
-			return value;
-		}
-
 		// Text that can't be read gives 0.
 		public static int parseInt(string value)
 		{
