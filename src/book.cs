@@ -104,12 +104,10 @@ public class book : MonoBehaviour
 		uiLabelItemName  = GameObject.Find("uiLabelItemName").GetComponent<Text>();
 		uiLabelResource  = GameObject.Find("uiLabelResource").GetComponent<Text>();
 		uiSpriteItem = GameObject.Find("uiSpriteItem").GetComponent<Image>();
-		Sprite bg;
 		uiLabelItemName.text = this.xmlReader.ItemName(btnId);
 		uiLabelResource.text = this.xmlReader.UILabel(35) + " : " + this.xmlReader.ResourceName(btnId);
 		// Sprite files are numbered from 1 while item indices start at 0, hence btnId+1.
-		bg = Resources.Load("items/"+(btnId+1), typeof(Sprite)) as Sprite;
-		uiSpriteItem.sprite = bg;
+		uiSpriteItem.sprite = Resources.Load("items/"+(btnId+1), typeof(Sprite)) as Sprite;
 	}
 	
 	public void BtnClose ()

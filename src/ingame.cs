@@ -69,7 +69,7 @@ public class ingame : MonoBehaviour
 		uiLabelDevelop = GameObject.Find("develop").GetComponent<Text>();
 		
 		questionItem.SetActive(false);					//item sprite 숨기고,
-		totalQuestionCount = 0; ;						//총 문제수 0
+		totalQuestionCount = 0;							//총 문제수 0
 		timer 	  		   = 0;						    //타이머 0
 		correctCount	   = 0;							//답을 맞힌 횟수 0
 		isTimer			   = false;						//isTimer 실행 안함

@@ -61,7 +61,6 @@ public class lobby : UnityEngine.MonoBehaviour
     
     public virtual void SetUILabel()
     {
-        bool isTrue = true;
         // "N1" formats with one decimal and a culture group separator, so a record of 6700.8 shows
         // as "6,700.8" in an English culture.
         this.uiLabelIQ.text = this.userData.RecordIQ().ToString("N1");
@@ -74,7 +73,7 @@ public class lobby : UnityEngine.MonoBehaviour
         btnLabelBook = UnityEngine.GameObject.Find("btnLabelBook").GetComponent<UnityEngine.UI.Text>();
         // Only English gets the second line for the book button; other languages show a single
         // line.
-        if ((this.userData.IsEnglish() == isTrue))
+        if (this.userData.IsEnglish())
         {
             btnLabelBook.text = (this.xmlReader.UILabel(39) + ("\n" + this.xmlReader.UILabel(40)));
         }

@@ -16,15 +16,12 @@ public class prefs : UnityEngine.MonoBehaviour
     
     public virtual void SetInt(string keyValue, int intValue)
     {
-        string value;
-        value = intValue.ToString();
-        UnityEngine.PlayerPrefs.SetString(keyValue, this.EncodeValue(value));
+        UnityEngine.PlayerPrefs.SetString(keyValue, this.EncodeValue(intValue.ToString()));
     }
     
     public virtual int GetInt(string keyValue)
     {
         int result;
-        result = default(int);
         // A missing key reads as an empty string, and parseInt turns that into 0.
         result = UnityScript.Lang.UnityBuiltins.parseInt(this.DecodeValue(UnityEngine.PlayerPrefs.GetString(keyValue)));
         UnityEngine.MonoBehaviour.print((((">> get int : " + keyValue) + "  ") + result));
@@ -33,15 +30,12 @@ public class prefs : UnityEngine.MonoBehaviour
     
     public virtual void SetFloat(string keyValue, float floatValue)
     {
-        string value;
-        value = floatValue.ToString();
-        UnityEngine.PlayerPrefs.SetString(keyValue, this.EncodeValue(value));
+        UnityEngine.PlayerPrefs.SetString(keyValue, this.EncodeValue(floatValue.ToString()));
     }
     
     public virtual float GetFloat(string keyValue)
     {
         float result;
-        result = default(float);
         result = UnityScript.Lang.UnityBuiltins.parseFloat(this.DecodeValue(UnityEngine.PlayerPrefs.GetString(keyValue)));
         UnityEngine.MonoBehaviour.print((">> get float result : " + result));
         return result;
@@ -54,17 +48,12 @@ public class prefs : UnityEngine.MonoBehaviour
     
     public virtual string GetString(string keyValue)
     {
-        string result;
-        result = null;
-        result = this.DecodeValue(UnityEngine.PlayerPrefs.GetString(keyValue));
-        return result;
+        return this.DecodeValue(UnityEngine.PlayerPrefs.GetString(keyValue));
     }
     
     public virtual void SetArray(string keyValue, UnityScript.Lang.Array arrayValue)
     {
-        string value;
-        value = arrayValue.join(",");
-        UnityEngine.PlayerPrefs.SetString(keyValue, this.EncodeValue(value));
+        UnityEngine.PlayerPrefs.SetString(keyValue, this.EncodeValue(arrayValue.join(",")));
     }
     
     /// <summary>
@@ -73,21 +62,14 @@ public class prefs : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void SetBool(string keyValue, bool boolValue)
     {
-        bool isTrue = true;
         int storedValue;
-        storedValue = default(int);
-        bool condition;
-        condition = boolValue;
-        if ((condition == isTrue))
+        if (boolValue)
         {
             storedValue = 1;
         }
         else
         {
-            if ((true != condition))
-            {
-                storedValue = 0;
-            }
+            storedValue = 0;
         }
         UnityEngine.PlayerPrefs.SetInt(keyValue, storedValue);
     }
@@ -95,7 +77,6 @@ public class prefs : UnityEngine.MonoBehaviour
     public virtual bool GetBool(string keyValue)
     {
         bool result;
-        result = default(bool);
         if ((UnityEngine.PlayerPrefs.GetInt(keyValue) == 1))
         {
             result = true;
@@ -111,13 +92,11 @@ public class prefs : UnityEngine.MonoBehaviour
     {
         string result;
         result = null;
-        System.Int32 length;
-        length = stringValue.Length;
-        System.Int32 numberOfChars;
+        int numberOfChars;
         // Each input character becomes five output characters. For example "12" becomes 10
         // characters, with '1' at index 0 and '2' at index 5.
-        numberOfChars = (length * 5);
-        for (System.Int32 i = 0; i <= (numberOfChars - 1); i++)
+        numberOfChars = (stringValue.Length * 5);
+        for (int i = 0; i <= (numberOfChars - 1); i++)
         {
             if ((i % 5) == 0)
             {
@@ -141,11 +120,7 @@ public class prefs : UnityEngine.MonoBehaviour
     {
         string result;
         result = null;
-        System.Int32 length;
-        length = stringValue.Length;
-        System.Int32 numberOfChars;
-        numberOfChars = length;
-        for (System.Int32 i = 0; i <= (numberOfChars - 1); i++)
+        for (int i = 0; i <= (stringValue.Length - 1); i++)
         {
             if ((i % 5) == 0)
             {

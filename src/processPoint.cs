@@ -33,7 +33,6 @@ public class processPoint : UnityEngine.MonoBehaviour
     {
         float _recordTime = this.userData.RecordTime();
         float result;
-        result = default(float);
         // A stored time of 0 means no record yet, so the new timer is taken as is. Otherwise the
         // smaller time is kept.
         if (_recordTime != 0)

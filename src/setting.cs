@@ -35,7 +35,6 @@ public class setting : UnityEngine.MonoBehaviour
     
     public virtual void SetBtnSprite()
     {
-        bool isTrue = true;
         UnityEngine.UI.Image btnEnglish;
         btnEnglish = UnityEngine.GameObject.Find("btnEnglish").GetComponent<UnityEngine.UI.Image>();
         UnityEngine.UI.Image btnKorean;
@@ -44,7 +43,7 @@ public class setting : UnityEngine.MonoBehaviour
         btnSoundOn = UnityEngine.GameObject.Find("btnSoundOn").GetComponent<UnityEngine.UI.Image>();
         UnityEngine.UI.Image btnSoundOff;
         btnSoundOff = UnityEngine.GameObject.Find("btnSoundOff").GetComponent<UnityEngine.UI.Image>();
-        if ((this.userData.IsEnglish() == isTrue))
+        if (this.userData.IsEnglish())
         {
             btnEnglish.sprite = this.spriteBtnSpecial;
             btnKorean.sprite = this.spriteBtnNormal;
@@ -54,7 +53,7 @@ public class setting : UnityEngine.MonoBehaviour
             btnEnglish.sprite = this.spriteBtnNormal;
             btnKorean.sprite = this.spriteBtnSpecial;
         }
-        if ((this.userData.IsSound() == isTrue))
+        if (this.userData.IsSound())
         {
             btnSoundOn.sprite = this.spriteBtnSpecial;
             btnSoundOff.sprite = this.spriteBtnNormal;
@@ -68,7 +67,6 @@ public class setting : UnityEngine.MonoBehaviour
     
     public virtual void SetUILabel()
     {
-        bool isTrue = true;
         this.uiLabelInformation = UnityEngine.GameObject.Find("uiLabelInformation").GetComponent<UnityEngine.UI.Text>();
         // Builds the app title and version line from two UI labels, the literal "2 " and the
         // version from _config.
@@ -85,7 +83,7 @@ public class setting : UnityEngine.MonoBehaviour
         UnityEngine.UI.Text btnLabelGooglePlay;
         btnLabelGooglePlay = UnityEngine.GameObject.Find("btnLabelGooglePlay").GetComponent<UnityEngine.UI.Text>();
         // The second line of the Google Play button only appears while logged in.
-        if ((this.userData.IsGooglePlayLogin() == isTrue))
+        if (this.userData.IsGooglePlayLogin())
         {
             btnLabelGooglePlay.text = (this.xmlReader.UILabel(29) + ("\n" + this.xmlReader.UILabel(31)));
         }
@@ -126,12 +124,11 @@ public class setting : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void BtnGooglePlay()
     {
-        bool isTrue = true;
         this.sound.PlayClick();
         this._googlePlay.SendMessage("Login");
         UnityEngine.UI.Text btnLabelGooglePlay;
         btnLabelGooglePlay = UnityEngine.GameObject.Find("btnLabelGooglePlay").GetComponent<UnityEngine.UI.Text>();
-        if ((this.userData.IsGooglePlayLogin() == isTrue))
+        if (this.userData.IsGooglePlayLogin())
         {
             btnLabelGooglePlay.text = (this.xmlReader.UILabel(29) + ("\n" + this.xmlReader.UILabel(31)));
         }

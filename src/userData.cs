@@ -86,7 +86,6 @@ public class userData : UnityEngine.MonoBehaviour
     public virtual float RecordIQ()
     {
         float result;
-        result = default(float);
         if ((this._config.AppMode() == "cheatIQ"))
         {
             // In "cheatIQ" mode a fixed record is reported, though the stored value is left
@@ -154,7 +153,6 @@ public class userData : UnityEngine.MonoBehaviour
     public virtual bool IsEnglish()
     {
         bool result;
-        result = default(bool);
         UnityEngine.MonoBehaviour.print((">> customLanguage : " + this.customLanguage));
         if ((this.customLanguage == "english"))
         {
@@ -174,10 +172,9 @@ public class userData : UnityEngine.MonoBehaviour
     
     public virtual void SetIsGooglePlay(bool isLoginValue)
     {
-        bool isTrue = true;
         // Records the last login result as "True" or "False" for the lobby debug label.
         this.debugingString = (System.String.Empty + isLoginValue);
-        if ((isLoginValue == isTrue))
+        if (isLoginValue)
         {
             this.isGooglePlayLogin = true;
             UnityEngine.MonoBehaviour.print(">> google play connected");

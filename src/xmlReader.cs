@@ -178,9 +178,6 @@ public class xmlReader : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual int ItemCount()
     {
-        int result;
-        result = default(int);
-        result = this.nameEnglishArray.length;
-        return result;
+        return this.nameEnglishArray.length;
     }
 }
