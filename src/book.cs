@@ -96,7 +96,7 @@ public class book : MonoBehaviour
 		// The window is activated before the Find calls because GameObject.Find does not return
 		// inactive objects.
 		windowItem.SetActive(true);
-		int btnId = pageId*10 + id;
+		int itemId = pageId*10 + id;
 		Text	uiLabelItemName ;
 		Text	uiLabelResource ;
 		Image	uiSpriteItem ;
@@ -104,10 +104,10 @@ public class book : MonoBehaviour
 		uiLabelItemName  = GameObject.Find("uiLabelItemName").GetComponent<Text>();
 		uiLabelResource  = GameObject.Find("uiLabelResource").GetComponent<Text>();
 		uiSpriteItem = GameObject.Find("uiSpriteItem").GetComponent<Image>();
-		uiLabelItemName.text = this.xmlReader.ItemName(btnId);
-		uiLabelResource.text = this.xmlReader.UILabel(35) + " : " + this.xmlReader.ResourceName(btnId);
-		// Sprite files are numbered from 1 while item indices start at 0, hence btnId+1.
-		uiSpriteItem.sprite = Resources.Load("items/"+(btnId+1), typeof(Sprite)) as Sprite;
+		uiLabelItemName.text = this.xmlReader.ItemName(itemId);
+		uiLabelResource.text = this.xmlReader.UILabel(35) + " : " + this.xmlReader.ResourceName(itemId);
+		// Sprite files are numbered from 1 while item indices start at 0, hence itemId+1.
+		uiSpriteItem.sprite = Resources.Load("items/"+(itemId+1), typeof(Sprite)) as Sprite;
 	}
 	
 	public void BtnClose ()

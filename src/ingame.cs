@@ -196,7 +196,7 @@ public class ingame : MonoBehaviour
 		Application.LoadLevel("lobby");
 	}
 	
-	public IEnumerator ShowResult (bool boolValue)
+	public IEnumerator ShowResult (bool isAnswerCorrect)
 	{
 		// The timer stops as soon as the tenth correct answer arrives, before the 1.2 s result
 		// delay, so the delay is not counted.
@@ -206,7 +206,7 @@ public class ingame : MonoBehaviour
 		isBtn   = false;										//버튼으로 더이상 상호작용하지 않는다.
 		GameObject spriteItem = GameObject.Find("spriteItem");	//1. 아이템 sprite를 보이지 않게 하기.
 		spriteItem.SetActive (false);
-		switch(boolValue)
+		switch(isAnswerCorrect)
 		{
 		case true:
 			 uiLabelResult.text 	 = this.xmlReader.UILabel(17);
