@@ -1,4 +1,4 @@
-// The rules that the jobs rest on: scoring, portraits, stored values and the Escape key.
+// The rules that the scenes rest on: scoring, portraits, stored values and the Escape key.
 using UnityEngine;
 using Xunit;
 

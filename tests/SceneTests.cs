@@ -1,9 +1,9 @@
-// One short test a job, through the player's scenes as a user goes.
+// The scenes as a user plays them: splash, lobby, countdown, a round, giving up, settings.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class SceneTests
 {
 	[Fact]
 	public void SplashShowsTheBrandThenTheLobby()
